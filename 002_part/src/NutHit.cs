@@ -576,6 +576,7 @@ public class NutHit : MonoBehaviour
 	public virtual void RestartGame()
 	{
 		classicLevelActive = true;
+		paused = false;
 		classicLevel.SetActive(false);
 		timeLevel.SetActive(false);
 		// Destroy takes effect at the end of the frame, so the found nuts still exist for the rest
@@ -607,6 +608,7 @@ public class NutHit : MonoBehaviour
 	public virtual void TimeRestartGame()
 	{
 		timeLevel.SetActive(false);
+		timePaused = false;
 		deleteAll = GameObject.FindGameObjectsWithTag("Timeenemy");
 		int num = 0;
 		while (num < deleteAll.Length)
@@ -688,6 +690,7 @@ public class NutHit : MonoBehaviour
 	public virtual void ClassicQuit()
 	{
 		Time.timeScale = 1f;
+		paused = false;
 		// Chestnuts are gathered along with classic nuts so none keep falling over the menu;
 		// AddArrays joins the two arrays into one.
 		deleteAll = (GameObject[])RuntimeServices.AddArrays(typeof(GameObject), GameObject.FindGameObjectsWithTag("Classicenemy"), GameObject.FindGameObjectsWithTag("chestnut"));
@@ -714,6 +717,7 @@ public class NutHit : MonoBehaviour
 	public virtual void TimeQuit()
 	{
 		Time.timeScale = 1f;
+		timePaused = false;
 		deleteAll = GameObject.FindGameObjectsWithTag("Timeenemy");
 		int num = 0;
 		while (num < deleteAll.Length)

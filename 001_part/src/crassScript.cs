@@ -10,7 +10,7 @@ public class crassScript : MonoBehaviour {
 	void Update () {
 		
 		
-		// Eleven pieces, x from -2.5 to 7.5, placed at -7.5 to 22.5, three apart.
+		// Thirteen pieces, x from -2.5 to 9.5, placed at -7.5 to 28.5, three apart.
 		if(x<10){
 			Instantiate (tree, new Vector3(x*3 ,-2.304995f, 0), Quaternion.identity);
 			x++;

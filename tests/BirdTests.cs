@@ -14,19 +14,6 @@ public class BirdTests : Game
 
 	int Count(string name) => Host.Objects.Count(o => o.name == name);
 
-	/// <summary>Flaps whenever the bird sinks below the gap of the next tree, until it scores.</summary>
-	void FlyToTheFirstGate()
-	{
-		Host.Touch(400, 240);
-		Assert.True(Until(() =>
-		{
-			var p = bird.transform.position;
-			var next = Host.Objects.Where(o => o.name == "tree(Clone)" && o.transform.position.x > p.x - 0.6f).OrderBy(o => o.transform.position.x).FirstOrDefault();
-			if (p.y < System.Math.Max((next?.transform.position.y ?? 0) - 0.6f, -1.4f) && bird.rigidbody2D.velocity.y <= 0) Host.Touch(400, 240);
-			return bird.Score == 1;
-		}, 8));
-	}
-
 	[Fact]
 	public void FirstTapStartsTheRoundAndFlaps()
 	{
@@ -81,7 +68,7 @@ public class BirdTests : Game
 	[Fact]
 	public void PassingAGateScoresAndTheBestIsKeptOnlyWhenBeaten()
 	{
-		FlyToTheFirstGate();
+		FlyToTheFirstGate(bird);
 		Assert.Equal("1", bird.guiScore.text);
 		Assert.Equal("1", bird.tableScoreGUINumber.text);
 		Assert.Equal("1", bird.tableBestGUINumber.text);
@@ -90,7 +77,7 @@ public class BirdTests : Game
 		PlayerPrefs.SetInt("HighScore", 5);
 		Host.Load("s");
 		bird = Find("bird").GetComponent<birdController>();
-		FlyToTheFirstGate();
+		FlyToTheFirstGate(bird);
 		Assert.Equal(5, PlayerPrefs.GetInt("HighScore"));
 		Assert.Equal("5", bird.tableBestGUINumber.text);
 	}

@@ -43,4 +43,17 @@ public abstract class Game
 		for (var t = 0f; t < seconds && !condition(); t += 0.02f) Host.Run(0.02f);
 		return condition();
 	}
+
+	/// <summary>Flaps whenever the bird sinks below the gap of the next tree, until it scores.</summary>
+	protected static void FlyToTheFirstGate(birdController bird)
+	{
+		Host.Touch(400, 240);
+		Assert.True(Until(() =>
+		{
+			var p = bird.transform.position;
+			var next = Host.Objects.Where(o => o.name == "tree(Clone)" && o.transform.position.x > p.x - 0.6f).OrderBy(o => o.transform.position.x).FirstOrDefault();
+			if (p.y < System.Math.Max((next?.transform.position.y ?? 0) - 0.6f, -1.4f) && bird.rigidbody2D.velocity.y <= 0) Host.Touch(400, 240);
+			return bird.Score == 1;
+		}, 8));
+	}
 }

@@ -195,4 +195,20 @@ public class NutTests : Game
 		Host.Run(2);
 		Assert.Contains("sound: throw", Host.Printed);
 	}
+
+	[Fact]
+	public void TheBirdBestDoesNotShowAsTheClassicBest()
+	{
+		Host.Load("s");
+		FlyToTheFirstGate(Find("bird").GetComponent<birdController>());
+		Assert.Equal(1, PlayerPrefs.GetInt("HighScore"));
+		Host.Load("nuts");
+		Choose("mwalnut");
+		Choose("swalnut");
+		Assert.Equal("Best :   0", hit.GUIHighScore.text);
+		Smash<enemyHelth>("Classicenemy");
+		Assert.Equal(1, PlayerPrefs.GetInt("ClassicHighScore"));
+		Assert.Equal("Best :   1", hit.GUIHighScore.text);
+		Assert.True(hit.ifnewBest);
+	}
 }

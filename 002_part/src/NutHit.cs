@@ -490,7 +490,7 @@ public class NutHit : MonoBehaviour
 		PauseGame.enabled = true;
 		newBest.SetActive(false);
 		ifnewBest = false;
-		GUIHighScore.text = "Best :   " + PlayerPrefs.GetInt("HighScore");
+		GUIHighScore.text = "Best :   " + PlayerPrefs.GetInt("ClassicHighScore");
 		life = 3;
 		life1.texture = lifeG;
 		life2.texture = lifeG;
@@ -667,14 +667,14 @@ public class NutHit : MonoBehaviour
 	/// </summary>
 	public virtual void SetHighScoreClassic()
 	{
-		if (score > PlayerPrefs.GetInt("HighScore"))
+		if (score > PlayerPrefs.GetInt("ClassicHighScore"))
 		{
-			PlayerPrefs.SetInt("HighScore", score);
+			PlayerPrefs.SetInt("ClassicHighScore", score);
 			// ifnewBest is shared by both modes and reset at each level start, retry, restart and
 			// quit; the game-over screens read it to show the new-best badge.
 			ifnewBest = true;
 		}
-		GUIHighScore.text = "Best :   " + PlayerPrefs.GetInt("HighScore");
+		GUIHighScore.text = "Best :   " + PlayerPrefs.GetInt("ClassicHighScore");
 	}
 
 	public virtual void SetHighScoreTime()

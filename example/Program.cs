@@ -49,17 +49,19 @@ public static class Program
 		return true;
 	}
 
-	/// <summary>Puts in a touch, for the next frame, at the centre on screen of the first active object of that name.</summary>
+	/// <summary>Puts in a touch, for the next frame, at the centre of the first active object of that name that is on screen.</summary>
 	public static bool Tap(string name)
 	{
-		var go = Host.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
-		if (go == null) return false;
-		var p = go.transform.position;
-		var gui = go.GetComponent<GUIText>() != null || go.GetComponent<GUITexture>() != null;
-		var s = gui ? new Vector3(p.x * Screen.width, p.y * Screen.height, 0) : Camera.main.WorldToScreenPoint(p);
-		if (s.x < 0 || s.x > Screen.width || s.y < 0 || s.y > Screen.height) return false;
-		Host.Touch(s.x, s.y);
-		return true;
+		foreach (var go in Host.Objects.Where(o => o.name == name && o.activeInHierarchy).ToList())
+		{
+			var p = go.transform.position;
+			var gui = go.GetComponent<GUIText>() != null || go.GetComponent<GUITexture>() != null;
+			var s = gui ? new Vector3(p.x * Screen.width, p.y * Screen.height, 0) : Camera.main.WorldToScreenPoint(p);
+			if (s.x < 0 || s.x > Screen.width || s.y < 0 || s.y > Screen.height) continue;
+			Host.Touch(s.x, s.y);
+			return true;
+		}
+		return false;
 	}
 
 	/// <summary>The time, each shown GUIText and GUITexture, then the other active objects, with the position of each that has a box.</summary>

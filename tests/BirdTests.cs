@@ -85,6 +85,7 @@ public class BirdTests : Game
 	[Fact]
 	public void ACrashStopsTheRoundShowsTheTableAndPlayStartsANewOne()
 	{
+		PlayerPrefs.SetInt("HighScore", 3);
 		Host.Touch(400, 240);
 		Assert.True(Until(() => bird.play.enabled, 3));
 		Assert.False(throwTree.canInstantiate || move.canMove);
@@ -94,6 +95,7 @@ public class BirdTests : Game
 		Host.Run(0.1f);
 		Assert.True(bird.tableScore.activeInHierarchy);
 		Assert.False(bird.guiScore.enabled);
+		Assert.Equal(("0", "3"), (bird.tableScoreGUINumber.text, bird.tableBestGUINumber.text));
 
 		Tap("play");
 		var next = Find("bird").GetComponent<birdController>();

@@ -169,6 +169,11 @@ public class NutTests : Game
 		Assert.Empty(GameObject.FindGameObjectsWithTag(tag).Concat(GameObject.FindGameObjectsWithTag("chestnut")));
 		Assert.True(hit.mainmenu.activeInHierarchy);
 		Assert.False(hit.classicLevel.activeInHierarchy || hit.timeLevel.activeInHierarchy || hit.PauseGame.enabled || hit.timePauseGame.enabled);
+
+		Choose("mwalnut");
+		Choose(mode);
+		Tap("pause");
+		Assert.Equal(0, Time.timeScale);
 	}
 
 	[Fact]

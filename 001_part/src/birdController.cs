@@ -215,6 +215,7 @@ public class birdController : MonoBehaviour {
 		canStart = false;
 		tableScore.SetActive(true);	
 		guiScore.enabled = false;
+		SetHighScore();
 
 
 	}

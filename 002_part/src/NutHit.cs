@@ -547,6 +547,7 @@ public class NutHit : MonoBehaviour
 		ifnewBest = false;
 		timeGuiHighScore.text = "Best :   " + PlayerPrefs.GetInt("TimeHighScore");
 		timeScore = 0;
+		timeScoregui.text = timeScore.ToString();
 		Seconds = 30f;
 		Minutes = 1f;
 		ads.SetActive(false);

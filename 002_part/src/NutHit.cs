@@ -178,10 +178,10 @@ public class NutHit : MonoBehaviour
 			// restarts at 59 and Minutes drops by one; when it runs out with Minutes at 0 the
 			// round ends. Starting from Minutes 1 and Seconds 30, that is 30 s and then 59 s,
 			// about 89 s of play.
-			if (!(Seconds > 0f))
+			if (Seconds <= 0f)
 			{
 				Seconds = 59f;
-				if (!(Minutes < 1f))
+				if (Minutes >= 1f)
 				{
 					Minutes -= 1f;
 				}
@@ -209,7 +209,7 @@ public class NutHit : MonoBehaviour
 			}
 			// Seconds below 10 get a leading zero, e.g. Minutes 0 and Seconds 7.3 show as "0 :
 			// 07".
-			if (!(Mathf.Round(Seconds) > 9f))
+			if (Mathf.Round(Seconds) <= 9f)
 			{
 				time.text = Minutes.ToString("f0") + " : 0" + Seconds.ToString("f0");
 			}
@@ -236,34 +236,34 @@ public class NutHit : MonoBehaviour
 					ray = Camera.main.ScreenPointToRay(Input.GetTouch(num).position);
 					if (Physics.Raycast(ray, out rayHit))
 					{
-						if (!(rayHit.collider.tag != "mwalnut"))
+						if (rayHit.collider.tag == "mwalnut")
 						{
 							rayHit.transform.SendMessage("menuNutDestroy", NutDammage, SendMessageOptions.DontRequireReceiver);
 							// Menu actions run 1.5 s after the tap through Invoke, and every tap
 							// queues its own call.
 							Invoke("NewGame", 1.5f);
 						}
-						if (!(rayHit.collider.tag != "malmond"))
+						if (rayHit.collider.tag == "malmond")
 						{
 							rayHit.transform.SendMessage("menuNutDestroy", NutDammage, SendMessageOptions.DontRequireReceiver);
 							Invoke("GoToGooglePlay", 1.5f);
 						}
-						if (!(rayHit.collider.tag != "mhazelnut"))
+						if (rayHit.collider.tag == "mhazelnut")
 						{
 							rayHit.transform.SendMessage("menuNutDestroy", NutDammage, SendMessageOptions.DontRequireReceiver);
 							Invoke("ExitGame", 1.5f);
 						}
-						if (!(rayHit.collider.tag != "salmond"))
+						if (rayHit.collider.tag == "salmond")
 						{
 							rayHit.transform.SendMessage("menuNutDestroy", NutDammage, SendMessageOptions.DontRequireReceiver);
 							Invoke("TimeLevel", 1.5f);
 						}
-						if (!(rayHit.collider.tag != "swalnut"))
+						if (rayHit.collider.tag == "swalnut")
 						{
 							rayHit.transform.SendMessage("menuNutDestroy", NutDammage, SendMessageOptions.DontRequireReceiver);
 							Invoke("ClassicLevel", 1.5f);
 						}
-						if (!(rayHit.collider.tag != "shazelnut"))
+						if (rayHit.collider.tag == "shazelnut")
 						{
 							rayHit.transform.SendMessage("menuNutDestroy", NutDammage, SendMessageOptions.DontRequireReceiver);
 							Invoke("BackToMainMenu", 1.5f);
@@ -295,32 +295,32 @@ public class NutHit : MonoBehaviour
 							GameOverGUI.enabled = true;
 							Invoke("ClassicGameOver", 4f);
 						}
-						if (!(rayHit.collider.tag != "calmond"))
+						if (rayHit.collider.tag == "calmond")
 						{
 							rayHit.transform.SendMessage("menuNutDestroy", NutDammage, SendMessageOptions.DontRequireReceiver);
 							Invoke("GoToGooglePlay", 1.5f);
 						}
-						if (!(rayHit.collider.tag != "cwalnut"))
+						if (rayHit.collider.tag == "cwalnut")
 						{
 							rayHit.transform.SendMessage("menuNutDestroy", NutDammage, SendMessageOptions.DontRequireReceiver);
 							Invoke("RetryClassicLevel", 1.5f);
 						}
-						if (!(rayHit.collider.tag != "chazelnut"))
+						if (rayHit.collider.tag == "chazelnut")
 						{
 							rayHit.transform.SendMessage("menuNutDestroy", NutDammage, SendMessageOptions.DontRequireReceiver);
 							Invoke("BackToMainMenu", 1.5f);
 						}
-						if (!(rayHit.collider.tag != "talmond"))
+						if (rayHit.collider.tag == "talmond")
 						{
 							rayHit.transform.SendMessage("menuNutDestroy", NutDammage, SendMessageOptions.DontRequireReceiver);
 							Invoke("GoToGooglePlay", 1.5f);
 						}
-						if (!(rayHit.collider.tag != "twalnut"))
+						if (rayHit.collider.tag == "twalnut")
 						{
 							rayHit.transform.SendMessage("menuNutDestroy", NutDammage, SendMessageOptions.DontRequireReceiver);
 							Invoke("RetryTimeLevel", 1.5f);
 						}
-						if (!(rayHit.collider.tag != "thazelnut"))
+						if (rayHit.collider.tag == "thazelnut")
 						{
 							rayHit.transform.SendMessage("menuNutDestroy", NutDammage, SendMessageOptions.DontRequireReceiver);
 							Invoke("BackToMainMenu", 1.5f);

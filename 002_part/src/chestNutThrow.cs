@@ -27,7 +27,7 @@ public class chestNutThrow : MonoBehaviour
     {
         st = Time.time;
         // Throws once two or more seconds have passed since the last throw.
-        if (!(((st - bt) < 2)))
+        if (st - bt >= 2)
         {
             int value = Random.Range(0, 5);
             bt = st;
@@ -35,16 +35,13 @@ public class chestNutThrow : MonoBehaviour
             xvector = Random.Range(-6, 6);
             prefab = (GameObject)Instantiate(chestNut, new Vector3(xvector, 0, 0), new Quaternion(0, 0, 0, 0));
             // At x = 0 neither branch runs, so upvector.x keeps its last value.
-            if (!((xvector <= 0)))
+            if (xvector > 0)
             {
                 upvector.x = Random.Range(-4, 1);
             }
-            else
+            else if (xvector < 0)
             {
-                if (!((xvector >= 0)))
-                {
-                    upvector.x = Random.Range(-1, 4);
-                }
+                upvector.x = Random.Range(-1, 4);
             }
             upvector.y = Random.Range(13, 15);
             prefab.rigidbody.velocity = new Vector3(upvector.x, upvector.y, 0);

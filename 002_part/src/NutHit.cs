@@ -222,18 +222,16 @@ public class NutHit : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (Input.touchCount > 0)
 		{
-			int num = 0;
-			while (num < Input.touchCount)
+			for (int i = 0; i < Input.touchCount; i++)
 			{
-				Touch touch = Input.GetTouch(num);
+				Touch touch = Input.GetTouch(i);
 				// Only the first frame of each touch casts a ray, giving one hit per touch; each
 				// tag below matches at most one branch.
-				if (Input.GetTouch(num).phase == TouchPhase.Began)
+				if (touch.phase == TouchPhase.Began)
 				{
-					ray = Camera.main.ScreenPointToRay(Input.GetTouch(num).position);
+					ray = Camera.main.ScreenPointToRay(touch.position);
 					if (Physics.Raycast(ray, out rayHit))
 					{
 						if (rayHit.collider.tag == "mwalnut")
@@ -327,9 +325,8 @@ public class NutHit : MonoBehaviour
 						}
 					}
 				}
-				// flag never changes, so "== flag" only tests that the button is enabled. Controls
-				// react only to a touch's Began phase, so a held finger does not repeat.
-				if ((touch.phase == TouchPhase.Began && PauseGame.HitTest(touch.position) && PauseGame.enabled == flag) && !paused)
+				// Controls react only to a touch's Began phase, so a held finger does not repeat.
+				if (touch.phase == TouchPhase.Began && PauseGame.HitTest(touch.position) && PauseGame.enabled && !paused)
 				{
 					// Time.timeScale 0 freezes physics, FixedUpdate and pending Invoke calls until
 					// a resume or restart sets it back to 1.
@@ -351,7 +348,7 @@ public class NutHit : MonoBehaviour
 					timeLevelActive = false;
 					classicLevelActive = false;
 				}
-				else if (touch.phase == TouchPhase.Began && PauseGame.HitTest(touch.position) && PauseGame.enabled == flag)
+				else if (touch.phase == TouchPhase.Began && PauseGame.HitTest(touch.position) && PauseGame.enabled)
 				{
 					Time.timeScale = 1f;
 					paused = false;
@@ -361,7 +358,7 @@ public class NutHit : MonoBehaviour
 					PauseGame.enabled = true;
 					timeLevelActive = true;
 				}
-				if ((touch.phase == TouchPhase.Began && timePauseGame.HitTest(touch.position) && timePauseGame.enabled == flag) && !timePaused)
+				if (touch.phase == TouchPhase.Began && timePauseGame.HitTest(touch.position) && timePauseGame.enabled && !timePaused)
 				{
 					Time.timeScale = 0f;
 					timePaused = true;
@@ -376,7 +373,7 @@ public class NutHit : MonoBehaviour
 					timeLevelActive = false;
 					classicLevelActive = false;
 				}
-				else if (touch.phase == TouchPhase.Began && timePauseGame.HitTest(touch.position) && timePauseGame.enabled == flag)
+				else if (touch.phase == TouchPhase.Began && timePauseGame.HitTest(touch.position) && timePauseGame.enabled)
 				{
 					Time.timeScale = 1f;
 					timePaused = false;
@@ -386,7 +383,7 @@ public class NutHit : MonoBehaviour
 					timePauseGame.enabled = true;
 					timeLevelActive = true;
 				}
-				if ((touch.phase == TouchPhase.Began && musicButton.HitTest(touch.position) && musicButton.enabled == flag) && !musicMuted)
+				if (touch.phase == TouchPhase.Began && musicButton.HitTest(touch.position) && musicButton.enabled && !musicMuted)
 				{
 					// mute silences only this object's AudioSource, which plays the looping music
 					// set up in Start.
@@ -394,13 +391,13 @@ public class NutHit : MonoBehaviour
 					musicMuted = true;
 					musicButton.texture = MmusicTexture;
 				}
-				else if (touch.phase == TouchPhase.Began && musicButton.HitTest(touch.position) && musicButton.enabled == flag)
+				else if (touch.phase == TouchPhase.Began && musicButton.HitTest(touch.position) && musicButton.enabled)
 				{
 					audio.mute = false;
 					musicMuted = false;
 					musicButton.texture = musicTexture;
 				}
-				if ((touch.phase == TouchPhase.Began && soundsButton.HitTest(touch.position) && soundsButton.enabled == flag) && !soundMuted)
+				if (touch.phase == TouchPhase.Began && soundsButton.HitTest(touch.position) && soundsButton.enabled && !soundMuted)
 				{
 					// AudioListener.pause halts every AudioSource that does not ignore listener
 					// pause, the music included, not only the effects.
@@ -408,21 +405,21 @@ public class NutHit : MonoBehaviour
 					soundMuted = true;
 					soundsButton.texture = MsoundTexture;
 				}
-				else if (touch.phase == TouchPhase.Began && soundsButton.HitTest(touch.position) && soundsButton.enabled == flag)
+				else if (touch.phase == TouchPhase.Began && soundsButton.HitTest(touch.position) && soundsButton.enabled)
 				{
 					AudioListener.pause = false;
 					soundMuted = false;
 					soundsButton.texture = soundTexture;
 				}
-				if (touch.phase == TouchPhase.Began && QuitButton.HitTest(touch.position) && QuitButton.enabled == flag)
+				if (touch.phase == TouchPhase.Began && QuitButton.HitTest(touch.position) && QuitButton.enabled)
 				{
 					ClassicQuit();
 				}
-				if (touch.phase == TouchPhase.Began && timeQuitButton.HitTest(touch.position) && timeQuitButton.enabled == flag)
+				if (touch.phase == TouchPhase.Began && timeQuitButton.HitTest(touch.position) && timeQuitButton.enabled)
 				{
 					TimeQuit();
 				}
-				if (touch.phase == TouchPhase.Began && ResumeButton.HitTest(touch.position) && ResumeButton.enabled == flag)
+				if (touch.phase == TouchPhase.Began && ResumeButton.HitTest(touch.position) && ResumeButton.enabled)
 				{
 					Time.timeScale = 1f;
 					paused = false;
@@ -434,7 +431,7 @@ public class NutHit : MonoBehaviour
 					musicButton.enabled = false;
 					soundsButton.enabled = false;
 				}
-				if (touch.phase == TouchPhase.Began && timeResumeButton.HitTest(touch.position) && timeResumeButton.enabled == flag)
+				if (touch.phase == TouchPhase.Began && timeResumeButton.HitTest(touch.position) && timeResumeButton.enabled)
 				{
 					Time.timeScale = 1f;
 					timePaused = false;
@@ -446,19 +443,18 @@ public class NutHit : MonoBehaviour
 					musicButton.enabled = false;
 					soundsButton.enabled = false;
 				}
-				if (touch.phase == TouchPhase.Began && RestartButton.HitTest(touch.position) && RestartButton.enabled == flag)
+				if (touch.phase == TouchPhase.Began && RestartButton.HitTest(touch.position) && RestartButton.enabled)
 				{
 					// timeScale is restored before restarting so the new round and its Invoke
 					// calls are not frozen.
 					Time.timeScale = 1f;
 					RestartGame();
 				}
-				if (touch.phase == TouchPhase.Began && timeRestartButton.HitTest(touch.position) && timeRestartButton.enabled == flag)
+				if (touch.phase == TouchPhase.Began && timeRestartButton.HitTest(touch.position) && timeRestartButton.enabled)
 				{
 					Time.timeScale = 1f;
 					TimeRestartGame();
 				}
-				num++;
 			}
 		}
 	}
@@ -583,11 +579,9 @@ public class NutHit : MonoBehaviour
 		// Destroy takes effect at the end of the frame, so the found nuts still exist for the rest
 		// of this frame.
 		deleteAll = GameObject.FindGameObjectsWithTag("Classicenemy");
-		int num = 0;
-		while (num < deleteAll.Length)
+		for (int i = 0; i < deleteAll.Length; i++)
 		{
-			UnityEngine.Object.Destroy(deleteAll[num]);
-			num++;
+			Destroy(deleteAll[i]);
 		}
 		ResumeButton.enabled = false;
 		RestartButton.enabled = false;
@@ -611,11 +605,9 @@ public class NutHit : MonoBehaviour
 		timeLevel.SetActive(false);
 		timePaused = false;
 		deleteAll = GameObject.FindGameObjectsWithTag("Timeenemy");
-		int num = 0;
-		while (num < deleteAll.Length)
+		for (int i = 0; i < deleteAll.Length; i++)
 		{
-			UnityEngine.Object.Destroy(deleteAll[num]);
-			num++;
+			Destroy(deleteAll[i]);
 		}
 		timeResumeButton.enabled = false;
 		timeRestartButton.enabled = false;
@@ -695,11 +687,9 @@ public class NutHit : MonoBehaviour
 		// Chestnuts are gathered along with classic nuts so none keep falling over the menu;
 		// AddArrays joins the two arrays into one.
 		deleteAll = (GameObject[])RuntimeServices.AddArrays(typeof(GameObject), GameObject.FindGameObjectsWithTag("Classicenemy"), GameObject.FindGameObjectsWithTag("chestnut"));
-		int num = 0;
-		while (num < deleteAll.Length)
+		for (int i = 0; i < deleteAll.Length; i++)
 		{
-			UnityEngine.Object.Destroy(deleteAll[num]);
-			num++;
+			Destroy(deleteAll[i]);
 		}
 		// BackToMainMenu runs after the destroy loop and before the classic pause buttons are
 		// hidden.
@@ -720,11 +710,9 @@ public class NutHit : MonoBehaviour
 		Time.timeScale = 1f;
 		timePaused = false;
 		deleteAll = GameObject.FindGameObjectsWithTag("Timeenemy");
-		int num = 0;
-		while (num < deleteAll.Length)
+		for (int i = 0; i < deleteAll.Length; i++)
 		{
-			UnityEngine.Object.Destroy(deleteAll[num]);
-			num++;
+			Destroy(deleteAll[i]);
 		}
 		timeLevel.SetActive(false);
 		BackToMainMenu();
@@ -745,15 +733,15 @@ public class NutHit : MonoBehaviour
 		// penalty; only a classic nut costs a life.
 		if (col.tag == "Timeenemy")
 		{
-			UnityEngine.Object.Destroy(col.gameObject);
+			Destroy(col.gameObject);
 		}
 		if (col.tag == "chestnut")
 		{
-			UnityEngine.Object.Destroy(col.gameObject);
+			Destroy(col.gameObject);
 		}
 		else if (col.tag == "Classicenemy")
 		{
-			UnityEngine.Object.Destroy(col.gameObject);
+			Destroy(col.gameObject);
 			// Life drops only while classicLevelActive, and reaching 0 clears that flag, so later
 			// misses cannot push life below 0.
 			if (classicLevelActive)

@@ -52,17 +52,16 @@ public class birdController : MonoBehaviour {
 			{
 					
 				Touch touch = Input.GetTouch(i);
-				Touch t = Input.GetTouch(i);
 				
 				
 				// StartGame runs before Fly so the first tap also flaps, since StartGame sets
 				// canFly.
-				if(t.phase == TouchPhase.Began && canStart == true){
+				if(touch.phase == TouchPhase.Began && canStart == true){
 					
 					StartGame();
 				}
 
-				if(Input.GetTouch(i).phase == TouchPhase.Began){
+				if(touch.phase == TouchPhase.Began){
 
 					Fly();
 				}

@@ -2,13 +2,8 @@ using UnityEngine;
 
 
 /// <summary>
-/// Holds no state; its empty Main has no effect.
+/// Holds no state and does nothing.
 /// </summary>
 public class afterLoose : MonoBehaviour
 {
-
-    void Main()
-    {
-
-    }
 }

@@ -5,9 +5,9 @@ public class chestNutThrow : MonoBehaviour
 {
     public GameObject chestNut;
 
-    private float st;
+    private float startTime;
 
-    private float bt;
+    private float throwTime;
 
     private GameObject prefab;
 
@@ -19,18 +19,18 @@ public class chestNutThrow : MonoBehaviour
 
     void Start()
     {
-        st = Time.time;
-        bt = st;
+        startTime = Time.time;
+        throwTime = startTime;
     }
 
     void FixedUpdate()
     {
-        st = Time.time;
+        startTime = Time.time;
         // Throws once two or more seconds have passed since the last throw.
-        if (st - bt >= 2)
+        if (startTime - throwTime >= 2)
         {
             int value = Random.Range(0, 5);
-            bt = st;
+            throwTime = startTime;
             // Integer Range excludes its maximum, so x is a whole number from -6 to 5.
             xvector = Random.Range(-6, 6);
             prefab = (GameObject)Instantiate(chestNut, new Vector3(xvector, 0, 0), new Quaternion(0, 0, 0, 0));
@@ -48,10 +48,5 @@ public class chestNutThrow : MonoBehaviour
             prefab.rigidbody.AddTorque(Random.Range(-100f, 100f), Random.Range(-100f, 100f), Random.Range(-100f, 100f));
             audio.PlayOneShot(throwfx);
         }
-    }
-
-    void Main()
-    {
-
     }
 }

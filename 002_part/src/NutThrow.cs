@@ -49,7 +49,7 @@ public class NutThrow : MonoBehaviour{
 
         audio.PlayOneShot(throwfx);
 
-        prefab= (Instantiate(thearray[randomNumber] as Object, new Vector3 (xvector, -5.5f, 0),new Quaternion(0, 0, 0, 0)) as GameObject);	
+        prefab= Instantiate(thearray[randomNumber] as Object, new Vector3 (xvector, -5.5f, 0),new Quaternion(0, 0, 0, 0)) as GameObject;	
 
         audio.Play();
 
@@ -71,18 +71,18 @@ public class NutThrow : MonoBehaviour{
     public virtual void ThrowNutsRateOne() {
         timeRate = 1;
         if (NutHit.score >= 20)
-            timeRate = (Random.Range(0.7f, 0.8f));
+            timeRate = Random.Range(0.7f, 0.8f);
         if (NutHit.score >= 35)
-            timeRate = (Random.Range(0.6f, 0.7f));
+            timeRate = Random.Range(0.6f, 0.7f);
         if (NutHit.score >= 50)
-            timeRate = (Random.Range(0.5f, 0.6f));
+            timeRate = Random.Range(0.5f, 0.6f);
         if (NutHit.score >= 70)
-            timeRate = (Random.Range(0.4f, 0.5f));
+            timeRate = Random.Range(0.4f, 0.5f);
         if (NutHit.score >= 85)
-            timeRate = (Random.Range(0.3f, 0.4f));
+            timeRate = Random.Range(0.3f, 0.4f);
         if (NutHit.score >= 110)
-            timeRate = (Random.Range(0.2f, 0.3f));
+            timeRate = Random.Range(0.2f, 0.3f);
         if (NutHit.score >= 140)
-            timeRate = (Random.Range(0.1f, 0.2f));
+            timeRate = Random.Range(0.1f, 0.2f);
     }
 }

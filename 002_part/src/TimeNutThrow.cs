@@ -64,18 +64,18 @@ public class TimeNutThrow : MonoBehaviour {
     public virtual void ThrowNutsRateOne() {
         timeRate = 1;
         if (NutHit.timeScore >= 25)
-            timeRate = (Random.Range(0.6f, 0.8f));
+            timeRate = Random.Range(0.6f, 0.8f);
         if (NutHit.timeScore >= 40)
-            timeRate = (Random.Range(0.5f, 0.8f));
+            timeRate = Random.Range(0.5f, 0.8f);
         if (NutHit.timeScore >= 60)
-            timeRate = (Random.Range(0.4f, 0.7f));
+            timeRate = Random.Range(0.4f, 0.7f);
         if (NutHit.timeScore >= 80)
-            timeRate = (Random.Range(0.3f, 0.6f));
+            timeRate = Random.Range(0.3f, 0.6f);
         if (NutHit.timeScore >= 95)
-            timeRate = (Random.Range(0.2f, 0.5f));
+            timeRate = Random.Range(0.2f, 0.5f);
         if (NutHit.timeScore >= 150)
-            timeRate = (Random.Range(0.2f, 0.4f));
+            timeRate = Random.Range(0.2f, 0.4f);
         if (NutHit.timeScore >= 180)
-            timeRate = (Random.Range(0.2f, 0.3f));
+            timeRate = Random.Range(0.2f, 0.3f);
     }
 }

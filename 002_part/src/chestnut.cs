@@ -17,7 +17,7 @@ public class chestnut : MonoBehaviour{
     public virtual void InstantiateS() {
         Transform Crack1 = Instantiate(Crack, transform.position, Quaternion.identity) as Transform;
         // Unlike the crack, the blood clone gets no timed Destroy here.
-        var Blood1 = Instantiate(blood, transform.position, Quaternion.identity);
+        Instantiate(blood, transform.position, Quaternion.identity);
         Destroy(Crack1.gameObject, 3);
     }
     public virtual void Dead() => Destroy(gameObject);
